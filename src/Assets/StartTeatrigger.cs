@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StartTeatrigger : MonoBehaviour {
+
+    public GameObject main;
+
+    private void OnEnable()
+    {
+        main.GetComponent<PressTea>().Naliv = true;
+    }
+}

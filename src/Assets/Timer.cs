@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Timer : MonoBehaviour {
+
+    void Start () {
+		
+	}
+
+    void Update () {
+		
+	}
+}

@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static readonly List<Invoke> invokes = new List<Invoke>();
         internal static bool started;
 
-        public static double time { get; private set; }
+        internal static double time;
 
         // What the scene's animations do after a trigger; the host sets it.
         public static Action<Animator, string> TriggerFired;

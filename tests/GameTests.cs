@@ -241,6 +241,7 @@ public class GameTests
         Assert.Equal(110000, PlayerPrefs.GetInt("Money"));
 
         PlayerPrefs.SetInt("Money", 110500);
+        Main.finalmoney = 110500;
         market.Purchase("water2");
         Assert.Equal(2, PlayerPrefs.GetInt("water"));
         Assert.Equal(110400, PlayerPrefs.GetInt("Money"));
@@ -248,9 +249,12 @@ public class GameTests
         Assert.True(Shown("water2"));
         Assert.False(Shown("water1"));
 
+        // Bought while the water's coins still count up: they are kept.
         Main.PressWater();
+        market.Purchase("udobr2");
         Host.Advance(3);
         Assert.Equal(16, Progress);
+        Assert.Equal(110400 + 14 - 100, PlayerPrefs.GetInt("Money"));
     }
 
     [Fact]

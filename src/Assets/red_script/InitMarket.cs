@@ -29,6 +29,7 @@ public class InitMarket : MonoBehaviour
     }
     public void Purchase(string item)
     {
+        int money = PlayerPrefs.GetInt("Money");
         if (item == "water2" && PlayerPrefs.GetInt("Money") - 110000>water2) { PlayerPrefs.SetInt("water", 2); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - water2); Init(); Debug.Log("water2"); }
         if (item == "water3" && PlayerPrefs.GetInt("Money") - 110000 > water3) { PlayerPrefs.SetInt("water", 3); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - water3); Init(); Debug.Log("water3"); }
         if (item == "udobr2" && PlayerPrefs.GetInt("Money") - 110000 > udobr2) { PlayerPrefs.SetInt("udobr", 2); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - udobr2); Init(); Debug.Log("udobr2"); }
@@ -39,7 +40,7 @@ public class InitMarket : MonoBehaviour
         if (item == "room3" && PlayerPrefs.GetInt("Money") - 110000 > room3) { PlayerPrefs.SetInt("room", 3); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - room3); Init(); Debug.Log("room3"); }
         if (item == "gorshok2" && PlayerPrefs.GetInt("Money") - 110000 > gorshok2) { PlayerPrefs.SetInt("gorshok", 2); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - gorshok2); Init(); Debug.Log("gorshok2"); }
         if (item == "gorshok3" && PlayerPrefs.GetInt("Money") - 110000 > gorshok3) { PlayerPrefs.SetInt("gorshok", 3); PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - gorshok3); Init(); Debug.Log("gorshok3"); }
-        Camera.GetComponent<MainScript>().finalmoney = PlayerPrefs.GetInt("Money");
+        Camera.GetComponent<MainScript>().finalmoney -= money - PlayerPrefs.GetInt("Money");
     }
     public void Init()
     {

@@ -11,7 +11,6 @@ public class UpdatePlant : MonoBehaviour {
     public GameObject Generation3;
     public GameObject Generation4;
     public GameObject Generation5;
-    GameObject temp;
 
     public GameObject a;
 

@@ -175,7 +175,6 @@ public class PressTea : MonoBehaviour {
         if (TeaAmount / CupAmount > 0.3)
         {
             SavedSpeed = SavedSpeed * 1.2f;
-            Money = Money;
         }
         else
         {

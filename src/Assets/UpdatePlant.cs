@@ -84,7 +84,7 @@ public class UpdatePlant : MonoBehaviour {
         if (PlayerPrefs.GetString("CurrentPlant") == "abab") { Chooseabab.SetActive(true); }
         if (PlayerPrefs.GetString("CurrentPlant") == "abba") { Chooseabba.SetActive(true); }
         if (PlayerPrefs.GetString("CurrentPlant") == "abbb") { Chooseabbb.SetActive(true); }
-            GamePlay.GetComponent<Animator>().SetTrigger("StartChoose");
+            GamePlay.SetTrigger("StartChoose");
             SetPlants();
     }
 
@@ -344,7 +344,7 @@ public class UpdatePlant : MonoBehaviour {
                 if (PlayerPrefs.GetString("CurrentPlant") == "abab") { Chooseabab.SetActive(true); }
                 if (PlayerPrefs.GetString("CurrentPlant") == "abba") { Chooseabba.SetActive(true); }
                 if (PlayerPrefs.GetString("CurrentPlant") == "abbb") { Chooseabbb.SetActive(true); }
-                GamePlay.GetComponent<Animator>().SetTrigger("StartChoose");
+                GamePlay.SetTrigger("StartChoose");
             }
             SetPlants();
         }

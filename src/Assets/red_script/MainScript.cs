@@ -227,7 +227,7 @@ public class MainScript : MonoBehaviour
     {
         CheckTimers();
         Money2.text = (PlayerPrefs.GetInt("Money") - 110000).ToString();
-        GrowSpeed.text = ((float)(PlayerPrefs.GetInt("room") * PlayerPrefs.GetInt("lamp") * PlayerPrefs.GetInt("gorshok")) / (float)(PlayerPrefs.GetInt("room") + PlayerPrefs.GetInt("lamp") + PlayerPrefs.GetInt("gorshok")) * 3).ToString();
+        GrowSpeed.text = ((float)(PlayerPrefs.GetInt("room") * PlayerPrefs.GetInt("lamp") * PlayerPrefs.GetInt("gorshok")) / (PlayerPrefs.GetInt("room") + PlayerPrefs.GetInt("lamp") + PlayerPrefs.GetInt("gorshok")) * 3).ToString();
     }
 
     void Fast()
